@@ -1,0 +1,29 @@
+using MahApps.Metro.Controls;
+using System.Windows;
+
+namespace SEO_Checker
+{
+    /// <summary>
+    /// Interaction logic for ProblemDetailsFavicon.xaml
+    /// </summary>
+    public partial class ProblemDetailsFavicon : MetroWindow
+    {
+        public ProblemDetailsFavicon(dynamic mainWindow, SEOProblem SEOProblemClicked)
+        {
+            InitializeComponent();
+            
+            Owner = Window.GetWindow(mainWindow);
+            WindowStartupLocation = WindowStartupLocation.CenterOwner;
+
+            ShowDialog();
+        }
+
+        private void button_Click_1(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+    }
+
+  
+    
+}

@@ -1,0 +1,29 @@
+using MahApps.Metro.Controls;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace SEO_Checker
+{
+    public partial class ProblemFixDescriptionTagIsPresent : MetroWindow
+    {
+         
+        public ProblemFixDescriptionTagIsPresent(dynamic mainWindow, SEOProblem SEOProblemClicked)
+        {
+            InitializeComponent();
+            Owner = Window.GetWindow(mainWindow);
+            WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner;
+            ShowDialog();
+        }
+
+        private void button_Click_1(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+
+        private void button_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
+    }
+
+}
