@@ -71,7 +71,7 @@ namespace SEO_Checker
                 string res = "";
                 foreach (URLWithDuplicationDescriptionItem item in PagesWithDuplicateDescritionTags.Items)
                 {
-                    res += item.URLID + "," + CsvField(item.URLAddress) + "," + CsvField(item.Description) + "\r\n";
+                    res += item.URLID + "," + Helpers.StringToCSVCell(item.URLAddress) + "," + Helpers.StringToCSVCell(item.Description) + "\r\n";
                 }
                 SaveFileDialog sfd = new SaveFileDialog();
                 sfd.FileName = "List";
@@ -83,13 +83,6 @@ namespace SEO_Checker
                 }
 
             }
-        }
-
-        private static string CsvField(string value)
-        {
-            if (value == null) return "";
-            if (value.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0) return value;
-            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         private void Hyperlink_RequestNavigate(object sender, RoutedEventArgs e)
