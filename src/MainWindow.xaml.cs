@@ -179,6 +179,11 @@ namespace SEO_Checker
         {
             new DebugSettings(this);
         }
+
+        private void showActivityLog(object sender, RoutedEventArgs e)
+        {
+            new ActivityLogger(this);
+        }
         #endregion
 
         #region "Datagrid Events"
@@ -449,6 +454,7 @@ namespace SEO_Checker
 
             //stop button code
             tokenSource2 = new CancellationTokenSource();
+            ct = tokenSource2.Token;
 
             //check to ensure URL exists etc
 

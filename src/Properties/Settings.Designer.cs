@@ -392,7 +392,7 @@ namespace SEO_Checker.Properties
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Configuration.DefaultSettingValueAttribute("www.example.com")]
         public string WebsiteAddress
         {
             get
