@@ -42,6 +42,55 @@ namespace SEO_Checker
                 return Result;
             }
 
+            //robots.txt - always checked
+            Result.Checkcounter++;
+            URLDownloadResult Robots = DownloadURL(Root + "/robots.txt");
+            string RobotsText = Robots.error ? "" : Robots.html;
+            if (RobotsBlocksGoogle(RobotsText))
+            {
+                AddProblem(Result, "Robots.txt might be blocking Google", Root);
+            }
+
+            if (Properties.Settings.Default.CheckIfThereIsASiteMap)
+            {
+                Result.Checkcounter++;
+                bool SitemapInRobots = Regex.IsMatch(RobotsText, @"^\s*sitemap\s*:", RegexOptions.IgnoreCase | RegexOptions.Multiline);
+                if (!SitemapInRobots && DownloadURL(Root + "/sitemap.xml").error)
+                {
+                    AddProblem(Result, "No sitemap could be found", Root);
+                }
+            }
+
+            if (Properties.Settings.Default.CheckIfServerSupportsCompression)
+            {
+                Result.Checkcounter++;
+                string ContentEncoding = DownloadURL(Root, "gzip, deflate").details;
+                if (ContentEncoding != null && !ContentEncoding.Contains("gzip") && !ContentEncoding.Contains("deflate"))
+                {
+                    AddProblem(Result, "No server side compression supported", Root);
+                }
+            }
+
+            if (Properties.Settings.Default.CheckForFavicon)
+            {
+                Result.Checkcounter++;
+                HtmlDocument RootDocument = new HtmlDocument();
+                RootDocument.LoadHtml(RootDownload.html);
+                bool FaviconLinked = RootDocument.DocumentNode.Descendants("link").Any(l => l.GetAttributeValue("rel", "").Trim().ToLower() == "icon" || l.GetAttributeValue("rel", "").Trim().ToLower() == "shortcut icon");
+                if (!FaviconLinked && DownloadURL(Root + "/favicon.ico").error)
+                {
+                    AddProblem(Result, "No Favicon found", Root);
+                }
+            }
+
+            //indexed in Google - nothing is reported where the search cannot be reached
+            Result.Checkcounter++;
+            string SearchAnswer = DownloadURL(Properties.Settings.Default.GoogleIndexCheckURL + URLToCheck.Host).html;
+            if (SearchAnswer != null && SearchAnswer.Contains("did not match any documents"))
+            {
+                AddProblem(Result, "Website not indexed in Google", Root);
+            }
+
             return Result;
         }
 
@@ -172,6 +221,45 @@ namespace SEO_Checker
             }
             Download.downloadTime = Timer.Elapsed.TotalSeconds;
             return Download;
+        }
+
+        /// <summary>
+        /// True where a group for all agents or for Googlebot disallows the whole site
+        /// </summary>
+        private static bool RobotsBlocksGoogle(string RobotsText)
+        {
+            bool GroupForGoogle = false;
+            bool ReadingAgents = false;
+            foreach (string RobotsLine in RobotsText.Split('\n'))
+            {
+                string Line = RobotsLine.Split('#')[0];
+                int Colon = Line.IndexOf(':');
+                if (Colon < 0)
+                {
+                    continue;
+                }
+                string Field = Line.Substring(0, Colon).Trim().ToLower();
+                string Value = Line.Substring(Colon + 1).Trim().ToLower();
+                if (Field == "user-agent")
+                {
+                    //user-agent lines after a rule start a new group
+                    if (!ReadingAgents)
+                    {
+                        GroupForGoogle = false;
+                    }
+                    ReadingAgents = true;
+                    GroupForGoogle = GroupForGoogle || Value == "*" || Value == "googlebot";
+                }
+                else
+                {
+                    ReadingAgents = false;
+                    if (GroupForGoogle && Field == "disallow" && Value == "/")
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         /// <summary>

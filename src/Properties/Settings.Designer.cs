@@ -432,5 +432,19 @@ namespace SEO_Checker.Properties
                 this["RequestDelayCount"] = value;
             }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://www.google.com/search?q=site:")]
+        public string GoogleIndexCheckURL
+        {
+            get
+            {
+                return ((string)(this["GoogleIndexCheckURL"]));
+            }
+            set
+            {
+                this["GoogleIndexCheckURL"] = value;
+            }
+        }
     }
 }

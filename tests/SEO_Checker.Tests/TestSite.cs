@@ -140,6 +140,8 @@ namespace SEO_Checker.Tests
         protected CheckerTestBase()
         {
             SEO_Checker.Properties.Settings.Default.Reload();
+            //no test reaches the real search: this answers nothing
+            SEO_Checker.Properties.Settings.Default.GoogleIndexCheckURL = "http://127.0.0.1:" + TestSite.FreePort() + "/search?q=site:";
         }
 
         protected static URLsToCheckObject At(string address)
