@@ -151,6 +151,184 @@ namespace SEO_Checker
                 descriptionTag = NullIfEmpty(MetaContent(Document, "name", "description"))
             };
 
+            List<string> Words = WordsOf(BodyText);
+            HashSet<string> BodyWords = new HashSet<string>(Words);
+
+            string Title = Result.PageContent.titleTag;
+            if (Properties.Settings.Default.CheckIfTitleIsPresent)
+            {
+                Result.Checkcounter++;
+                if (Title == null)
+                {
+                    AddProblem(Result, "No title tag present", PageAddress);
+                }
+            }
+            if (Title != null && Properties.Settings.Default.CheckIfTitleTagIsCorrectLength)
+            {
+                Result.Checkcounter++;
+                if (Title.Length < 10 || Title.Length > 70)
+                {
+                    AddProblem(Result, "Title tag is incorrect length", PageAddress, new CheckTitleObject() { titleLength = Title.Length, titleContents = Title });
+                }
+            }
+            if (Title != null && Properties.Settings.Default.CheckIfTitleTagMatchesPageContent)
+            {
+                Result.Checkcounter++;
+                if (!RelatesTo(Title, BodyWords))
+                {
+                    AddProblem(Result, "Title tag appears to not be relevent to page content", PageAddress, new CheckTitleObject() { titleLength = Title.Length, titleContents = Title });
+                }
+            }
+
+            string Description = Result.PageContent.descriptionTag;
+            if (Properties.Settings.Default.CheckIfDescriptionTagIsPresent)
+            {
+                Result.Checkcounter++;
+                if (Description == null)
+                {
+                    AddProblem(Result, "No description tag present", PageAddress);
+                }
+            }
+            if (Description != null && Properties.Settings.Default.CheckIfDescriptionTagIsCorrectLength)
+            {
+                Result.Checkcounter++;
+                if (Description.Length < 50 || Description.Length > 160)
+                {
+                    AddProblem(Result, "Description tag is incorrect length", PageAddress, new CheckDescriptionObject() { descriptionLength = Description.Length, descriptionContents = Description });
+                }
+            }
+            if (Description != null && Properties.Settings.Default.CheckIfDescriptionTagMatchesPageContent)
+            {
+                Result.Checkcounter++;
+                if (!RelatesTo(Description, BodyWords))
+                {
+                    AddProblem(Result, "Description tag appears to not be relevent to page content", PageAddress, new CheckDescriptionObject() { descriptionLength = Description.Length, descriptionContents = Description });
+                }
+            }
+
+            HtmlNode H1 = Document.DocumentNode.Descendants("h1").FirstOrDefault();
+            if (Properties.Settings.Default.CheckIfH1TagIsPresent)
+            {
+                Result.Checkcounter++;
+                if (H1 == null)
+                {
+                    AddProblem(Result, "H1 tag not present", PageAddress);
+                }
+            }
+            if (H1 != null && Properties.Settings.Default.CheckIfH1TagMatchesPageContent)
+            {
+                Result.Checkcounter++;
+                //the H1 is matched against the rest of the page, not itself
+                string H1Text = HtmlEntity.DeEntitize(H1.InnerText).Trim();
+                if (!RelatesTo(H1Text, new HashSet<string>(WordsOf(VisibleText(Body, H1)))))
+                {
+                    AddProblem(Result, "H1 does not match page content", PageAddress, new CheckH1Object() { h1Contents = H1Text });
+                }
+            }
+
+            if (Properties.Settings.Default.CheckForAltTagsOnImage)
+            {
+                Result.Checkcounter++;
+                List<string> ImagesWithoutAlt = Document.DocumentNode.Descendants("img").Where(i => i.GetAttributeValue("alt", "").Trim().Length == 0).Select(i => i.GetAttributeValue("src", "")).ToList();
+                if (ImagesWithoutAlt.Count > 0)
+                {
+                    AddProblem(Result, "No Alt on image(s)", PageAddress, ImagesWithoutAlt);
+                }
+            }
+
+            if (Properties.Settings.Default.CheckPageLoadTime)
+            {
+                Result.Checkcounter++;
+                if (Page.downloadTime > 3)
+                {
+                    AddProblem(Result, "Response from server is over 3 seconds", PageAddress, Math.Round(Page.downloadTime, 2));
+                }
+            }
+
+            if (Properties.Settings.Default.CheckPageContentIsItThin)
+            {
+                Result.Checkcounter++;
+                if (Words.Count < 300)
+                {
+                    AddProblem(Result, "Page seems to lack content", PageAddress);
+                }
+            }
+
+            if (Properties.Settings.Default.CheckPageContentIsASafeKeywordDensity)
+            {
+                Result.Checkcounter++;
+                if (Words.Count >= 100)
+                {
+                    List<KeyValuePair<string, double>> KeywordDensities = Words.Where(w => w.Length >= 4).GroupBy(w => w)
+                        .Select(g => new KeyValuePair<string, double>(g.Key, g.Count() * 100.0 / Words.Count))
+                        .Where(k => k.Value > 5).OrderByDescending(k => k.Value).ToList();
+                    if (KeywordDensities.Count > 0)
+                    {
+                        AddProblem(Result, "Keyword density seems too high", PageAddress, KeywordDensities);
+                    }
+                }
+            }
+
+            if (Properties.Settings.Default.CheckIfURLIsRelevantToPage)
+            {
+                Result.Checkcounter++;
+                string[] WordsLeftOut = { "html", "htm", "php", "aspx", "index" };
+                List<string> URLWords = Uri.UnescapeDataString(new Uri(PageAddress).AbsolutePath).ToLower().Split('/', '-', '_', '.')
+                    .Where(w => Regex.IsMatch(w, @"^\p{L}{4,}$") && !WordsLeftOut.Contains(w)).ToList();
+                if (URLWords.Count > 0 && !URLWords.Any(w => BodyWords.Contains(w)))
+                {
+                    AddProblem(Result, "URL appears to differ from page content", PageAddress);
+                }
+            }
+
+            if (Properties.Settings.Default.CheckForNoIndexTags)
+            {
+                Result.Checkcounter++;
+                string Robots = MetaContent(Document, "name", "robots");
+                if (Robots != null && Robots.ToLower().Contains("noindex"))
+                {
+                    AddProblem(Result, "Page contains a no index tag", PageAddress);
+                }
+            }
+
+            if (Properties.Settings.Default.CheckForSocialContentTagsIfShareButtonsArePresent)
+            {
+                Result.Checkcounter++;
+                string[] ShareButtons = { "facebook.com/sharer", "twitter.com/share", "twitter.com/intent/tweet" };
+                if (Document.DocumentNode.Descendants("a").Any(a => ShareButtons.Any(b => a.GetAttributeValue("href", "").ToLower().Contains(b))))
+                {
+                    List<HtmlNode> MetaTags = Document.DocumentNode.Descendants("meta").ToList();
+                    if (!MetaTags.Any(m => m.GetAttributeValue("property", "").ToLower().StartsWith("og:")))
+                    {
+                        AddProblem(Result, "Facebook meta tags missing", PageAddress);
+                    }
+                    if (!MetaTags.Any(m => m.GetAttributeValue("name", "").ToLower().StartsWith("twitter:")))
+                    {
+                        AddProblem(Result, "Twitter meta tags missing", PageAddress);
+                    }
+                }
+            }
+
+            if (Properties.Settings.Default.CheckForJSMinification)
+            {
+                Result.Checkcounter++;
+                List<string> NonMinifiedJS = NonMinifiedFiles(Document.DocumentNode.Descendants("script").Select(n => n.GetAttributeValue("src", null)), Page.directedTo, URLToCheck.Host);
+                if (NonMinifiedJS.Count > 0)
+                {
+                    AddProblem(Result, "Non-minified external JS found", PageAddress, NonMinifiedJS);
+                }
+            }
+
+            if (Properties.Settings.Default.CheckForCSSMinification)
+            {
+                Result.Checkcounter++;
+                List<string> NonMinifiedCSS = NonMinifiedFiles(Document.DocumentNode.Descendants("link").Where(n => n.GetAttributeValue("rel", "").Trim().ToLower() == "stylesheet").Select(n => n.GetAttributeValue("href", null)), Page.directedTo, URLToCheck.Host);
+                if (NonMinifiedCSS.Count > 0)
+                {
+                    AddProblem(Result, "Non-minified external CSS found", PageAddress, NonMinifiedCSS);
+                }
+            }
+
             return Result;
         }
 
@@ -221,6 +399,50 @@ namespace SEO_Checker
             }
             Download.downloadTime = Timer.Elapsed.TotalSeconds;
             return Download;
+        }
+
+        /// <summary>
+        /// Downloads the files on the page's host whose names lack ".min."
+        /// A file of more than 10 lines averaging under 100 characters a line is not minified
+        /// </summary>
+        private List<string> NonMinifiedFiles(IEnumerable<string> FileLinks, string PageAddress, string Host)
+        {
+            List<string> NonMinified = new List<string>();
+            foreach (string FileLink in FileLinks)
+            {
+                Uri FileURI = AbsoluteURI(PageAddress, FileLink, Host);
+                if (FileURI == null || FileURI.Segments.Last().Contains(".min.") || NonMinified.Contains(FileURI.AbsoluteUri))
+                {
+                    continue;
+                }
+                URLDownloadResult File = DownloadURL(FileURI.AbsoluteUri);
+                if (File.error)
+                {
+                    continue;
+                }
+                string[] Lines = File.html.Split('\n');
+                if (Lines.Length > 10 && File.html.Length / (double)Lines.Length < 100)
+                {
+                    NonMinified.Add(FileURI.AbsoluteUri);
+                }
+            }
+            return NonMinified;
+        }
+
+        /// <summary>
+        /// The lower case runs of letters in a text
+        /// </summary>
+        private static List<string> WordsOf(string Text)
+        {
+            return Regex.Matches(Text.ToLower(), @"\p{L}+").Cast<Match>().Select(m => m.Value).ToList();
+        }
+
+        /// <summary>
+        /// A tag relates to the page where one of its words of four or more letters is on the page
+        /// </summary>
+        private static bool RelatesTo(string Tag, HashSet<string> PageWords)
+        {
+            return WordsOf(Tag).Any(w => w.Length >= 4 && PageWords.Contains(w));
         }
 
         /// <summary>
