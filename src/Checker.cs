@@ -363,6 +363,7 @@ namespace SEO_Checker
         /// <summary>
         /// Downloads an address once the crawl delay allows it
         /// error is set with errorType "connection" where no answer came, "http" where the status was not success
+        /// details holds the answer's Content-Encoding
         /// </summary>
         private URLDownloadResult DownloadURL(string URLAddress, string AcceptEncoding = null)
         {
