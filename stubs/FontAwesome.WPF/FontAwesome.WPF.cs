@@ -11,7 +11,6 @@ namespace FontAwesome.WPF
 {
     public enum FontAwesomeIcon
     {
-        None,
         Spinner
     }
 

@@ -63,9 +63,7 @@ namespace MahApps.Metro.Controls.Dialogs
 {
     public enum MetroDialogColorScheme
     {
-        Theme,
-        Accented,
-        Inverted
+        Accented
     }
 
     public class MetroDialogSettings
