@@ -1,7 +1,7 @@
 /*
  * Shows a modal list that mirrors Logger.ActivityLogList while the window is open. A background
  * task checks the shared list every 100 ms, and when the count has grown it switches to the UI
- * thread and puts the newest entry at the top. ShowDialog holds the constructor until the user
+ * thread and puts each new entry at the top. ShowDialog holds the constructor until the user
  * closes the window, and then the token is cancelled to end the loop.
  */
 using MahApps.Metro.Controls;
@@ -31,28 +31,32 @@ namespace SEO_Checker
             CancellationToken ct = tokenSource2.Token;
             Task.Run(() =>
             {
-                // Starts at zero, so the first poll after opening shows the latest entry already
-                // logged.
-                int currentListCount = 0;
+                // Starts one below the count, so the first poll after opening shows the latest
+                // entry already logged.
+                int currentListCount = Math.Max(0, Logger.ActivityLogList.Count - 1);
 
                 do
                 {
                     Thread.Sleep(100);
                     if (Logger.ActivityLogList.Count > currentListCount)
                     {
+                        int previousListCount = currentListCount;
                         currentListCount = Logger.ActivityLogList.Count;
-                        // ListView items belong to the UI thread. Invoke waits for this insert
+                        // ListView items belong to the UI thread. Invoke waits for these inserts
                         // before the loop sleeps again.
                         Application.Current.Dispatcher.Invoke(new Action(() =>
                         {
                             try
                             {
-                                this.ActivityEvents.Items.Insert(0, Logger.ActivityLogList.Last());
-                                // When the 1001st item is inserted, the list is emptied and
-                                // refills from the next new entry.
-                                if (this.ActivityEvents.Items.Count > 1000)
+                                foreach (LoggerEntry entry in Logger.ActivityLogList.Skip(previousListCount).Take(currentListCount - previousListCount))
                                 {
-                                    this.ActivityEvents.Items.Clear();
+                                    this.ActivityEvents.Items.Insert(0, entry);
+                                    // When the 1001st item is inserted, the list is emptied and
+                                    // refills from the next new entry.
+                                    if (this.ActivityEvents.Items.Count > 1000)
+                                    {
+                                        this.ActivityEvents.Items.Clear();
+                                    }
                                 }
                             }
                             catch { }

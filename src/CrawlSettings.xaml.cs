@@ -33,7 +33,6 @@ namespace SEO_Checker
             {
                 int delayCount = Int32.Parse(RequestDelayTextbox.Text);
                 Properties.Settings.Default.RequestDelayCount = delayCount;
-                Properties.Settings.Default.Save();
             }
             catch (Exception)
             {
@@ -51,6 +50,7 @@ namespace SEO_Checker
             }
             catch (Exception)
             {
+                Properties.Settings.Default.Reload();
                 errors.Add("Please enter a valid number for number of concurrent crawl tasks ro run");
                 var showErrors = new ShowErrors(this, errors);
                 return;

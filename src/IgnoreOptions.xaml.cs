@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 using System.IO;
+using System.Linq;
 using Newtonsoft.Json;
 
 namespace SEO_Checker
@@ -47,7 +48,8 @@ namespace SEO_Checker
 
             File.WriteAllText("ChecksToIgnore.json", JsonConvert.SerializeObject(_mainWindow.ChecksToIgnore));
 
-            _mainWindow.ResultsGrid.Items.Remove(_SEOProblemClicked);
+            foreach (SEOProblem k in _mainWindow.ResultsGrid.Items.Cast<SEOProblem>().Where(p => p.Issue == _SEOProblemClicked.Issue).ToList())
+                _mainWindow.ResultsGrid.Items.Remove(k);
             _mainWindow.ResultsGrid.Items.Refresh();
             Close();
         }
@@ -58,7 +60,8 @@ namespace SEO_Checker
 
             File.WriteAllText("PagesToIgnore.json", JsonConvert.SerializeObject(_mainWindow.PagesToIgnore));
 
-            _mainWindow.ResultsGrid.Items.Remove(_SEOProblemClicked);
+            foreach (SEOProblem k in _mainWindow.ResultsGrid.Items.Cast<SEOProblem>().Where(p => p.URLAddress == _SEOProblemClicked.URLAddress).ToList())
+                _mainWindow.ResultsGrid.Items.Remove(k);
             _mainWindow.ResultsGrid.Items.Refresh();
             Close();
         }

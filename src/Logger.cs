@@ -23,7 +23,7 @@ namespace SEO_Checker
         public static bool LoggerOn = true;
         /// <summary>
         /// A thread-safe collection, so workers on any thread can add entries while the viewer
-        /// reads Count and Last.
+        /// reads Count and the new entries.
         /// </summary>
         public static BlockingCollection<LoggerEntry> ActivityLogList = new BlockingCollection<LoggerEntry>();
 

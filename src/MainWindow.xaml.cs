@@ -555,6 +555,7 @@ namespace SEO_Checker
                                 {
                                     URLAddressToCrawl1 = UrlsToCrawl.First<URLsToCheckObject>();
                                     UrlsToCrawl.RemoveAt(0);
+                                    AttemptCounter = 0;
                                 }
                                 catch
                                 {
@@ -563,7 +564,7 @@ namespace SEO_Checker
                                     {
                                         //has to reach this 5 times but then it stops the task
                                         AttemptCounter++;
-                                        Thread.Sleep(500);
+                                        Monitor.Wait(UrlsToCrawl, 500);
                                         continue;
                                     }
                                     else
@@ -612,12 +613,9 @@ namespace SEO_Checker
                                 }
                             }
 
-                            PagesCrawledCounter++;
+                            URL_CheckResults.URLID = Interlocked.Increment(ref PagesCrawledCounter);
 
-                            ChecksPerformedCounter += URL_CheckResults.Checkcounter;
-
-
-                            URL_CheckResults.URLID = PagesCrawledCounter;
+                            Interlocked.Add(ref ChecksPerformedCounter, URL_CheckResults.Checkcounter);
 
                             Logger.AddToActivityLog("Checking " + URLAddressToCrawl1.URLAddress + "....");
 
@@ -634,11 +632,11 @@ namespace SEO_Checker
                                         DestinationURLToTest = DestinationURLToTest.Substring(0, DestinationURLToTest.Length - 1);
                                     }
 
-                                    if (!URlsWeKnownAbout.Contains(DestinationURLToTest)) //unlikely to find /2 duplication here
+                                    lock (UrlsToCrawl)
                                     {
-                                        URlsWeKnownAbout.Add(DestinationURLToTest);
-                                        lock (UrlsToCrawl)
+                                        if (!URlsWeKnownAbout.Contains(DestinationURLToTest)) //unlikely to find /2 duplication here
                                         {
+                                            URlsWeKnownAbout.Add(DestinationURLToTest);
                                             UrlsToCrawl.Add(new URLsToCheckObject() { URLAddress = DestinationURLToTest, Host = host });
                                         }
                                     }
@@ -658,8 +656,7 @@ namespace SEO_Checker
                             //add to the datagrid - has to be done on main GUI thread
                             foreach (SEOProblem k in URL_CheckResults.SEOProblemList)
                             {
-                                ProblemID++;
-                                k.URLID = ProblemID;
+                                k.URLID = Interlocked.Increment(ref ProblemID);
                                 InsertSQLProblemIntoDataGrid(k);
                             }
                         }
@@ -1224,7 +1221,7 @@ namespace SEO_Checker
             //pages with SEO issues
             foreach (SEOProblem k in ResultsGrid.Items)
             {
-                FileString += ((k.URLID.ToString() + ",") + k.URLAddress + "," + Helpers.StringToCSVCell(k.Issue) + "\r\n");
+                FileString += ((k.URLID.ToString() + ",") + Helpers.StringToCSVCell(k.URLAddress) + "," + Helpers.StringToCSVCell(k.Issue) + "\r\n");
             }
 
             // Create SaveFileDialog 
@@ -1242,7 +1239,14 @@ namespace SEO_Checker
             // Write to the selected file 
             if (result == true)
             {
-                File.WriteAllText(dlg.FileName, FileString);
+                try
+                {
+                    File.WriteAllText(dlg.FileName, FileString);
+                }
+                catch (Exception ex)
+                {
+                    new ShowErrors(this, new List<string>() { "The file could not be saved", ex.Message });
+                }
             }
 
         }
@@ -1281,15 +1285,22 @@ namespace SEO_Checker
             //display loading window
             //loading Window and background loading task
             LoaderForm f = new LoaderForm(this);
+            string SaveError = null;
             Task.Run(() =>
             {
-
-                string FileString = ReportGenerator.CreateReportHTML(this);
-
-                // Write to the selected file 
-                if (result == true && FileString != null)
+                try
                 {
-                    File.WriteAllText(dlg.FileName, FileString);
+                    string FileString = ReportGenerator.CreateReportHTML(this);
+
+                    // Write to the selected file 
+                    if (result == true && FileString != null)
+                    {
+                        File.WriteAllText(dlg.FileName, FileString);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    SaveError = ex.Message;
                 }
                 Application.Current.Dispatcher.Invoke(new Action(() => { 
                     f.Close();
@@ -1299,6 +1310,10 @@ namespace SEO_Checker
             f.Owner = Window.GetWindow(this);
             f.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             f.ShowDialog();
+            if (SaveError != null)
+            {
+                new ShowErrors(this, new List<string>() { "The file could not be saved", SaveError });
+            }
         }
         #endregion
 
@@ -1330,15 +1345,23 @@ namespace SEO_Checker
             //display loading window
             //loading Window and background loading task
             LoaderForm f = new LoaderForm(this);
+            string SaveError = null;
             Task.Run(() =>
             {
-                string FileString = ReportGenerator.CreateReportHTML(this);
-
-                // Write to the selected file 
-                if (result == true && FileString != null)
+                try
                 {
-                    byte[] data = new Pechkin.SimplePechkin(new Pechkin.GlobalConfig()).Convert(FileString);
-                    File.WriteAllBytes(dlg.FileName, data);
+                    string FileString = ReportGenerator.CreateReportHTML(this);
+
+                    // Write to the selected file 
+                    if (result == true && FileString != null)
+                    {
+                        byte[] data = new Pechkin.SimplePechkin(new Pechkin.GlobalConfig()).Convert(FileString);
+                        File.WriteAllBytes(dlg.FileName, data);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    SaveError = ex.Message;
                 }
                 Application.Current.Dispatcher.Invoke(new Action(() => { 
                     f.Close();
@@ -1349,6 +1372,10 @@ namespace SEO_Checker
             f.Owner = Window.GetWindow(this);
             f.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             f.ShowDialog();
+            if (SaveError != null)
+            {
+                new ShowErrors(this, new List<string>() { "The file could not be saved", SaveError });
+            }
         }
 
         private void showSubmitBug(object sender, RoutedEventArgs e)

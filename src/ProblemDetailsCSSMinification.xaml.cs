@@ -56,7 +56,7 @@ namespace SEO_Checker
 
             foreach (NonCSSMinifiedObject target in NonMinifiedCSSFiles.Items)
             {
-                dataGridToText += target.URLID + "," + target.URLAddress + "\r\n";
+                dataGridToText += target.URLID + "," + Helpers.StringToCSVCell(target.URLAddress) + "\r\n";
             }
 
             SaveFileDialog dlg = new SaveFileDialog();

@@ -82,7 +82,7 @@ namespace SEO_Checker
             string csv = "";
             foreach (URLWithDuplicationTitleItem aufTest in PagesWithDuplicateTitleTags.Items)
             {
-                csv = csv + aufTest.URLID.ToString() + "," + aufTest.URLAddress + "," + aufTest.Title + "\r\n";
+                csv = csv + aufTest.URLID.ToString() + "," + Helpers.StringToCSVCell(aufTest.URLAddress) + "," + Helpers.StringToCSVCell(aufTest.Title) + "\r\n";
             }
 
             Microsoft.Win32.SaveFileDialog saveFileDialog = new Microsoft.Win32.SaveFileDialog();

@@ -107,7 +107,7 @@ namespace SEO_Checker
 
             foreach (IrrelevantAchnorTextItem urlAndAnchorText in listBoxPagesWithIrrelevantAnchorText.Items)
             {
-                toWrite += urlAndAnchorText.URLID.ToString() + "," + urlAndAnchorText.URLAddress + "," + urlAndAnchorText.AnchorText + "\r\n";
+                toWrite += urlAndAnchorText.URLID.ToString() + "," + Helpers.StringToCSVCell(urlAndAnchorText.URLAddress) + "," + Helpers.StringToCSVCell(urlAndAnchorText.AnchorText) + "\r\n";
             }
 
 

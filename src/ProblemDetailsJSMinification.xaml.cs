@@ -80,7 +80,7 @@ namespace SEO_Checker
             string FullTextList = "";
             foreach (NonJSMinifiedObject NonMinifiedJsObject in NonMinifiedJsFiles.Items)
             {
-                FullTextList += NonMinifiedJsObject.URLID.ToString() + "," + NonMinifiedJsObject.URLAddress  +  "\r\n";
+                FullTextList += NonMinifiedJsObject.URLID.ToString() + "," + Helpers.StringToCSVCell(NonMinifiedJsObject.URLAddress)  +  "\r\n";
             }
 
             var dlg = new SaveFileDialog();

@@ -34,22 +34,31 @@ namespace SEO_Checker
         }
         private void SubmitBugClick(object sender, RoutedEventArgs e)
         {
-            using (var client = new HttpClient())
+            try
             {
-                var values = new Dictionary<string, string>
+                using (var client = new HttpClient())
                 {
-                   { "ExpectedOutcome", this.ExpectedOutcome.Text },
-                   { "Application", "seo-checker" },
-                   { "DataEntered", this.DataEntered.Text },
-                   { "ActualOutcome", this.ActualOutcome.Text }
-                };
+                    var values = new Dictionary<string, string>
+                    {
+                       { "ExpectedOutcome", this.ExpectedOutcome.Text },
+                       { "Application", "seo-checker" },
+                       { "DataEntered", this.DataEntered.Text },
+                       { "ActualOutcome", this.ActualOutcome.Text }
+                    };
 
-                // The fields are URL-encoded as a standard HTML form body, with "Application"
-                // fixed to tag reports from this tool.
-                var content = new FormUrlEncodedContent(values);
-                // Result waits on the UI thread until the post completes, and if the request
-                // throws, the thank-you message and close are skipped.
-                var response = client.PostAsync("http://bugreports.example/submit-bug", content).Result;
+                    // The fields are URL-encoded as a standard HTML form body, with "Application"
+                    // fixed to tag reports from this tool.
+                    var content = new FormUrlEncodedContent(values);
+                    // Result waits on the UI thread until the post completes. If the request
+                    // fails or is refused, the error is shown and the form stays open.
+                    var response = client.PostAsync("http://bugreports.example/submit-bug", content).Result;
+                    response.EnsureSuccessStatusCode();
+                }
+            }
+            catch (System.Exception ex)
+            {
+                new ShowErrors(this, new List<string>() { "The report could not be sent", ex.GetBaseException().Message });
+                return;
             }
             MessageBox.Show("Thanks, I'll take a look!", "Report sent");
             this.Close();
