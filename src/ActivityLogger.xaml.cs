@@ -23,12 +23,12 @@ namespace SEO_Checker
         /// Shared by the constructor and the polling loop, and cancelled only after the dialog
         /// closes.
         /// </summary>
-        public CancellationTokenSource tokenSource2 = new CancellationTokenSource();
+        public CancellationTokenSource tokenSource = new CancellationTokenSource();
         public ActivityLogger(MainWindow mainWindow)
         {
             InitializeComponent();
             _mainWindow = mainWindow;
-            CancellationToken ct = tokenSource2.Token;
+            CancellationToken ct = tokenSource.Token;
             Task.Run(() =>
             {
                 // Starts one below the count, so the first poll after opening shows the latest
@@ -65,14 +65,14 @@ namespace SEO_Checker
 
                 } while (!ct.IsCancellationRequested);
 
-            }, tokenSource2.Token);
+            }, tokenSource.Token);
 
             this.Owner = Window.GetWindow(mainWindow);
             this.WindowStartupLocation = WindowStartupLocation.CenterOwner;
             this.ShowDialog();
             // Runs only once ShowDialog returns. The loop sees the request at its next check,
             // after at most one more sleep.
-            tokenSource2.Cancel();
+            tokenSource.Cancel();
         }
         private void button_Click(object sender, RoutedEventArgs e)
         {

@@ -31,7 +31,7 @@ namespace SEO_Checker
         private bool InitalSiteCheck = false;
         public static Boolean LoadedMainWindow = false;
 
-        public CancellationTokenSource tokenSource2 = new CancellationTokenSource();
+        public CancellationTokenSource tokenSource = new CancellationTokenSource();
 
         public ConcurrentBag<LinkObject> InternalLinkingStructure = new ConcurrentBag<LinkObject>();
         public ConcurrentBag<PageContentObject> PagesContent = new ConcurrentBag<PageContentObject>();
@@ -364,9 +364,7 @@ namespace SEO_Checker
         {
             SEOProblem k = ((SEOProblem)(sender as Button).DataContext);
 
-            Hyperlink l = new Hyperlink();
-            l.NavigateUri = new Uri(k.URLAddress);
-            Process.Start(l.NavigateUri.ToString());
+            Process.Start(new Uri(k.URLAddress).ToString());
             ResultsGrid.UnselectAllCells();
             ResultsGrid.Items.Refresh();
         }
@@ -450,11 +448,9 @@ namespace SEO_Checker
             PagesCrawledCounter = 0;
             ChecksPerformedCounter = 0;
 
-            ConcurrentBag<URLsToCheckObject> UrlsToCrawl1 = new ConcurrentBag<URLsToCheckObject>();
-
             //stop button code
-            tokenSource2 = new CancellationTokenSource();
-            ct = tokenSource2.Token;
+            tokenSource = new CancellationTokenSource();
+            ct = tokenSource.Token;
 
             //check to ensure URL exists etc
 
@@ -491,8 +487,6 @@ namespace SEO_Checker
 
             DisableUnusedGUIForRun();
 
-            UrlsToCrawl1.Add(new URLsToCheckObject() { URLAddress = WebsiteURLTextBox.Text, Host = host });
-
             if (WebsiteURLTextBox.Text.EndsWith("/"))
             {
                 WebsiteURLTextBox.Text = WebsiteURLTextBox.Text.Substring(0, WebsiteURLTextBox.Text.Length - 1);
@@ -519,7 +513,7 @@ namespace SEO_Checker
                 {
                     ProblemID++;
                     k.URLID = ProblemID;
-                    InsertSQLProblemIntoDataGrid(k);
+                    InsertProblemIntoDataGrid(k);
                 }
 
                 List<URLsToCheckObject> UrlsToCrawl = new List<URLsToCheckObject>();
@@ -528,8 +522,8 @@ namespace SEO_Checker
                 //start checking URLS
                 List<Task> TaskList = new List<Task>();
 
-                //This code loops the task processing for the number of ConcurrentRequestTaskCount
-                for (int i = 0; i < Properties.Settings.Default.ConcurrentRequestTaskCount; i++)
+                //This code loops the task processing for the number of MaxTasks
+                for (int i = 0; i < MaxTasks; i++)
                 {
                     //create the task
                     Task t = Task.Factory.StartNew(() =>
@@ -538,22 +532,22 @@ namespace SEO_Checker
                         //This is the concurrent task
                         int AttemptCounter = 0;
 
-                        //keeps looping until the tokenSource2 is canceled - ie the stop button pressed
+                        //keeps looping until the tokenSource is canceled - ie the stop button pressed
                         while (true)
                         {
-                            if (tokenSource2.IsCancellationRequested)
+                            if (tokenSource.IsCancellationRequested)
                             {
                                 break;
                             }
 
-                            URLsToCheckObject URLAddressToCrawl1 = null;
+                            URLsToCheckObject URLAddressToCrawl = null;
                             URLCheckResultObject URL_CheckResults;
 
                             lock (UrlsToCrawl)
                             {
                                 try
                                 {
-                                    URLAddressToCrawl1 = UrlsToCrawl.First<URLsToCheckObject>();
+                                    URLAddressToCrawl = UrlsToCrawl.First<URLsToCheckObject>();
                                     UrlsToCrawl.RemoveAt(0);
                                     AttemptCounter = 0;
                                 }
@@ -575,9 +569,9 @@ namespace SEO_Checker
                             }
 
                             Checker MyConcurrentChecker = new Checker();
-                            URL_CheckResults = MyConcurrentChecker.PerformCheckOnURL(URLAddressToCrawl1, this);
+                            URL_CheckResults = MyConcurrentChecker.PerformCheckOnURL(URLAddressToCrawl, this);
 
-                            if (tokenSource2.IsCancellationRequested)
+                            if (tokenSource.IsCancellationRequested)
                             {
                                 break;
                             }
@@ -617,7 +611,7 @@ namespace SEO_Checker
 
                             Interlocked.Add(ref ChecksPerformedCounter, URL_CheckResults.Checkcounter);
 
-                            Logger.AddToActivityLog("Checking " + URLAddressToCrawl1.URLAddress + "....");
+                            Logger.AddToActivityLog("Checking " + URLAddressToCrawl.URLAddress + "....");
 
                             //add to list of URLS to crawl
 
@@ -648,7 +642,7 @@ namespace SEO_Checker
 
                             //this code ddded as if the Canceltoken was held at a low crawl depth - and a lot
                             //of content - it would not stop - this now catches that occurrence
-                            if (tokenSource2.IsCancellationRequested)
+                            if (tokenSource.IsCancellationRequested)
                             {
                                 break;
                             }
@@ -657,7 +651,7 @@ namespace SEO_Checker
                             foreach (SEOProblem k in URL_CheckResults.SEOProblemList)
                             {
                                 k.URLID = Interlocked.Increment(ref ProblemID);
-                                InsertSQLProblemIntoDataGrid(k);
+                                InsertProblemIntoDataGrid(k);
                             }
                         }
                     }, TaskCreationOptions.LongRunning);
@@ -679,14 +673,14 @@ namespace SEO_Checker
                         }
                     }
 
-                    if (tokenSource2.IsCancellationRequested) //set if stop code pressed
+                    if (tokenSource.IsCancellationRequested) //set if stop code pressed
                     {
                         tempEndOfCheck = true;
                     }
                     EndOfCheck = tempEndOfCheck;
                 }
 
-                if (EndOfCheck == true && tokenSource2.IsCancellationRequested == false)
+                if (EndOfCheck == true && tokenSource.IsCancellationRequested == false)
                 {
                     //Perform secondary checks - after all tasks have completed - also no need todo on cancel
                     Logger.AddToActivityLog("Doing end of crawling checks...");
@@ -700,12 +694,12 @@ namespace SEO_Checker
 
                         foreach (PageContentObject PageContentObjects in PagesContent)
                         {
-                            List<string> local_ListOfLinks = new List<string>(); //list of sentances
+                            List<string> local_ListOfLinks = new List<string>(); //pages with duplicate content
 
                             foreach (PageContentObject PageContentObjectsToCompareAgainst in PagesContent)
                             {
                                 ChecksPerformedCounter++;
-                                if (tokenSource2.IsCancellationRequested)
+                                if (tokenSource.IsCancellationRequested)
                                 {
                                     break;
                                 }
@@ -715,11 +709,10 @@ namespace SEO_Checker
                                     double local_NotFoundCounter = 0.0;
                                     double local_FoundCounter = 0.0;
 
-                                    //lcn is sentances
-                                    String[] local_ListOfLinksPart2 = PageContentObjectsToCompareAgainst.pageSentances.Distinct().ToArray();
+                                    String[] local_ComparedPageSentances = PageContentObjectsToCompareAgainst.pageSentances.Distinct().ToArray();
                                     foreach (String PageContentSentance in PageContentObjects.pageSentances.Distinct().ToArray())
                                     {
-                                        if (local_ListOfLinksPart2.Any(PageContentSentance.Contains))
+                                        if (local_ComparedPageSentances.Any(PageContentSentance.Contains))
                                         {
                                             local_FoundCounter++;
                                         }
@@ -734,17 +727,17 @@ namespace SEO_Checker
 
                                     double percentageRequired;
 
-                                    if (local_ListOfLinksPart2.Length <= 50)
+                                    if (local_ComparedPageSentances.Length <= 50)
                                     {
-                                        percentageRequired = (local_ListOfLinksPart2.Length / 1.5);
+                                        percentageRequired = (local_ComparedPageSentances.Length / 1.5);
                                     }
-                                    else if (local_ListOfLinksPart2.Length <= 300)
+                                    else if (local_ComparedPageSentances.Length <= 300)
                                     {
-                                        percentageRequired = (local_ListOfLinksPart2.Length / 2);
+                                        percentageRequired = (local_ComparedPageSentances.Length / 2);
                                     }
                                     else
                                     {
-                                        percentageRequired = (local_ListOfLinksPart2.Length / 2.5);
+                                        percentageRequired = (local_ComparedPageSentances.Length / 2.5);
                                     }
 
                                     if (local_FoundCounter > percentageRequired)
@@ -760,7 +753,7 @@ namespace SEO_Checker
                             {
                                 //this is all done on gui thread - on datagrid load
                                 ProblemID++;
-                                InsertSQLProblemIntoDataGrid(new SEOProblem()
+                                InsertProblemIntoDataGrid(new SEOProblem()
                                 {
                                     URLAddress = PageContentObjects.sourceURL,
                                     Issue = "Page " + PageContentObjects.sourceURL + " appears to have duplicate content",
@@ -790,7 +783,7 @@ namespace SEO_Checker
                                     {
                                         ChecksPerformedCounter++;
                                         //the object if off the source url
-                                        if (tokenSource2.IsCancellationRequested)
+                                        if (tokenSource.IsCancellationRequested)
                                         {
                                             break;
                                         }
@@ -848,7 +841,7 @@ namespace SEO_Checker
                             //create report for this page with multiple pages
 
                             ProblemID++;
-                            InsertSQLProblemIntoDataGrid(new SEOProblem()
+                            InsertProblemIntoDataGrid(new SEOProblem()
                             {
                                 URLAddress = k.Key,
                                 Issue = "Has irrelevant anchor text pointing to it",
@@ -870,7 +863,7 @@ namespace SEO_Checker
                             {
                                 ChecksPerformedCounter++;
 
-                                if (tokenSource2.IsCancellationRequested)
+                                if (tokenSource.IsCancellationRequested)
                                 {
                                     break;
                                 }
@@ -895,7 +888,7 @@ namespace SEO_Checker
                             {
                                 //add new url
                                 ProblemID++;
-                                InsertSQLProblemIntoDataGrid(new SEOProblem()
+                                InsertProblemIntoDataGrid(new SEOProblem()
                                 {
                                     URLAddress = local_PageContentObject.sourceURL,
                                     Issue = "Page " + local_PageContentObject.sourceURL + " appears to have a duplicate title tag",
@@ -918,7 +911,7 @@ namespace SEO_Checker
                             foreach (PageContentObject local_PageContentObjectCompareAgainst in PagesContent)
                             {
                                 ChecksPerformedCounter++;
-                                if (tokenSource2.IsCancellationRequested)
+                                if (tokenSource.IsCancellationRequested)
                                 {
                                     break;
                                 }
@@ -942,7 +935,7 @@ namespace SEO_Checker
                             {
                                 //add new url
                                 ProblemID++;
-                                InsertSQLProblemIntoDataGrid(new SEOProblem()
+                                InsertProblemIntoDataGrid(new SEOProblem()
                                 {
                                     URLAddress = local_PageContentObject.sourceURL,
                                     Issue = "Page " + local_PageContentObject.sourceURL + " appears to have a duplicate description tag",
@@ -958,7 +951,7 @@ namespace SEO_Checker
 
                 //Change GUI only if completed the crawl
                 EnableUsedGUIForRun();
-            }, tokenSource2.Token);
+            }, tokenSource.Token);
 
 
             //task for updating the GUI
@@ -972,7 +965,7 @@ namespace SEO_Checker
                 {
 
                     Thread.Sleep(500);
-                    if (tokenSource2.IsCancellationRequested)
+                    if (tokenSource.IsCancellationRequested)
                     {
                         //if stop - update and do end - Application.Current.Dispatcher
                         Logger.AddToActivityLog("Tasks stopped by user");
@@ -1013,7 +1006,7 @@ namespace SEO_Checker
 
                 } while (true);
 
-            }, tokenSource2.Token);
+            }, tokenSource.Token);
         }
         #endregion
 
@@ -1022,7 +1015,7 @@ namespace SEO_Checker
         {
             Logger.AddToActivityLog("Tasks stopped by user");
             Logger.LoggerOn = false;
-            tokenSource2.Cancel();
+            tokenSource.Cancel();
             EnableUsedGUIForRun();
         }
 
@@ -1188,7 +1181,7 @@ namespace SEO_Checker
         /// inserts the problem into the datagrid on main thread
         /// </summary>
         /// <param name="SEOProblem"></param>
-        private void InsertSQLProblemIntoDataGrid(SEOProblem SEOProblem)
+        private void InsertProblemIntoDataGrid(SEOProblem SEOProblem)
         {
             Application.Current.Dispatcher.Invoke(new Action(() =>
             {
