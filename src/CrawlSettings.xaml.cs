@@ -37,7 +37,7 @@ namespace SEO_Checker
             catch (Exception)
             {
                 errors.Add("Please enter a valid number for the delay between requests");
-                var showErrors = new ShowErrors(this, errors);
+                new ShowErrors(this, errors);
 
                 return;
             }
@@ -52,7 +52,7 @@ namespace SEO_Checker
             {
                 Properties.Settings.Default.Reload();
                 errors.Add("Please enter a valid number for number of concurrent crawl tasks ro run");
-                var showErrors = new ShowErrors(this, errors);
+                new ShowErrors(this, errors);
                 return;
             }
             Close();

@@ -22,10 +22,10 @@ namespace SEO_Checker
             foreach (var page in mainWindow.PagesToIgnore)
             {
                 
-                PageToIgnoreObject tj = new PageToIgnoreObject();
-                tj.ID = i++;
-                tj.URLAddress = page;
-                PagesToIgnoreGrid.Items.Add(tj);
+                PageToIgnoreObject row = new PageToIgnoreObject();
+                row.ID = i++;
+                row.URLAddress = page;
+                PagesToIgnoreGrid.Items.Add(row);
             }
 
             PagesToIgnoreGrid.Items.Refresh();
@@ -34,10 +34,10 @@ namespace SEO_Checker
             foreach (var check in mainWindow.ChecksToIgnore)
             {
 
-                CheckToIgnoreObject tj = new CheckToIgnoreObject();
-                tj.ID = i++;
-                tj.CheckNameToIgnore = check;
-                ChecksToIgnoreGrid.Items.Add(tj);
+                CheckToIgnoreObject row = new CheckToIgnoreObject();
+                row.ID = i++;
+                row.CheckNameToIgnore = check;
+                ChecksToIgnoreGrid.Items.Add(row);
             }
 
             ChecksToIgnoreGrid.Items.Refresh();
@@ -46,11 +46,11 @@ namespace SEO_Checker
             foreach (var ignore in mainWindow.CheckOnPagesToIgnore)
             {
                 
-                ChecksOnPagesToIgnoreObject tj = new ChecksOnPagesToIgnoreObject();
-                tj.ID = i++;
-                tj.CheckNameToIgnore = ignore.Value;
-                tj.PageToIgnore = ignore.Key;
-                ChecksOnPagesToIgnoreGrid.Items.Add(tj);
+                ChecksOnPagesToIgnoreObject row = new ChecksOnPagesToIgnoreObject();
+                row.ID = i++;
+                row.CheckNameToIgnore = ignore.Value;
+                row.PageToIgnore = ignore.Key;
+                ChecksOnPagesToIgnoreGrid.Items.Add(row);
             }
 
             ChecksOnPagesToIgnoreGrid.Items.Refresh();

@@ -43,15 +43,15 @@ namespace SEO_Checker
         {
             if (listBoxOfMissingAltImages.Items.Count == 0)
             {
-                ShowErrors showErrors = new ShowErrors(this, new List<string> { "There are no results to export" });
+                new ShowErrors(this, new List<string> { "There are no results to export" });
                 return;
 
             }
 
             string concatenatedReport = "";
-            foreach (var queue in listBoxOfMissingAltImages.Items)
+            foreach (var image in listBoxOfMissingAltImages.Items)
             {
-                concatenatedReport = concatenatedReport + queue + "\r\n";
+                concatenatedReport = concatenatedReport + image + "\r\n";
 
             }
 

@@ -20,13 +20,13 @@ namespace SEO_Checker
             InitializeComponent();
 
             int id = 1;
-            foreach (string listOfCSSLinksNonMinified in (List<string>)SEOProblemClicked.details)
+            foreach (string nonMinifiedCSSLink in (List<string>)SEOProblemClicked.details)
             {
-                NonCSSMinifiedObject listOfjsFilesNonMinifiedObject = new NonCSSMinifiedObject { URLID = id, URLAddress = listOfCSSLinksNonMinified };
+                NonCSSMinifiedObject nonMinifiedCSSObject = new NonCSSMinifiedObject { URLID = id, URLAddress = nonMinifiedCSSLink };
 
-                if (!NonMinifiedCSSFiles.Items.Contains(listOfjsFilesNonMinifiedObject))
+                if (!NonMinifiedCSSFiles.Items.Contains(nonMinifiedCSSObject))
                 {
-                    NonMinifiedCSSFiles.Items.Add(listOfjsFilesNonMinifiedObject);
+                    NonMinifiedCSSFiles.Items.Add(nonMinifiedCSSObject);
                     id++;
                 }
             }

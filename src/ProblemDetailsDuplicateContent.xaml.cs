@@ -60,9 +60,9 @@ namespace SEO_Checker
             #region // save the list to a comma separate value list //
                 string resultsText = "";
 
-                foreach (string fileInfo in listBoxPagesWithSimilarContent.Items)
+                foreach (string url in listBoxPagesWithSimilarContent.Items)
                 {
-                    resultsText += fileInfo + "\r\n";
+                    resultsText += url + "\r\n";
                 }
 
                 var dialog = new SaveFileDialog();

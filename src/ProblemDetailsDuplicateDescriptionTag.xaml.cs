@@ -24,8 +24,8 @@ namespace SEO_Checker
             int counter = 1;
             foreach (KeyValuePair<string, string> item in SEOProblemClicked.details as List<KeyValuePair<string, string>>)
             {
-                URLWithDuplicationDescriptionItem newDat = new URLWithDuplicationDescriptionItem { URLID = counter, URLAddress = item.Key, Description = item.Value };
-                PagesWithDuplicateDescritionTags.Items.Add(newDat);
+                URLWithDuplicationDescriptionItem duplicateItem = new URLWithDuplicationDescriptionItem { URLID = counter, URLAddress = item.Key, Description = item.Value };
+                PagesWithDuplicateDescritionTags.Items.Add(duplicateItem);
                 counter++;
 
             }

@@ -28,11 +28,11 @@ namespace SEO_Checker
             var urlWithDuplicationTitleList = SEOProblemClicked.details as List<KeyValuePair<string, string>>;
             foreach (KeyValuePair<string, string> entry in urlWithDuplicationTitleList)
             {
-                URLWithDuplicationTitleItem tj = new URLWithDuplicationTitleItem();
-                tj.URLID = i;
-                tj.URLAddress = entry.Key;
-                tj.Title = entry.Value;
-                PagesWithDuplicateTitleTags.Items.Add(tj);
+                URLWithDuplicationTitleItem titleItem = new URLWithDuplicationTitleItem();
+                titleItem.URLID = i;
+                titleItem.URLAddress = entry.Key;
+                titleItem.Title = entry.Value;
+                PagesWithDuplicateTitleTags.Items.Add(titleItem);
                 i++;
             }
 

@@ -22,7 +22,7 @@ namespace SEO_Checker
             YourH1TagContentsAre.Content += ((CheckH1Object)SEOProblemClicked.details).h1Contents;
 
 
-            Owner = (Window)Window.GetWindow(mainWindow);
+            Owner = Window.GetWindow(mainWindow);
             WindowStartupLocation = WindowStartupLocation.CenterOwner;
             ShowDialog();
 

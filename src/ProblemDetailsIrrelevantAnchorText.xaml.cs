@@ -28,14 +28,14 @@ namespace SEO_Checker
 
 
             int CurrentCount = 1;
-            foreach (KeyValuePair<string,string> urlIDAndAnchorText in (List<KeyValuePair<string,string>>)SEOProblemClicked.details)
+            foreach (KeyValuePair<string,string> urlAndAnchorText in (List<KeyValuePair<string,string>>)SEOProblemClicked.details)
             {
                 {
                     IrrelevantAchnorTextItem IrrelevantAchnorTextClicked = new IrrelevantAchnorTextItem()
                     {
                         URLID = CurrentCount,
-                        URLAddress = urlIDAndAnchorText.Key,
-                        AnchorText = urlIDAndAnchorText.Value
+                        URLAddress = urlAndAnchorText.Key,
+                        AnchorText = urlAndAnchorText.Value
                     };
                     listBoxPagesWithIrrelevantAnchorText.Items.Add(IrrelevantAchnorTextClicked);
 
@@ -45,7 +45,7 @@ namespace SEO_Checker
 
             listBoxPagesWithIrrelevantAnchorText.Items.Refresh();
 
-            Owner = (Window)Window.GetWindow(mainWindow);
+            Owner = Window.GetWindow(mainWindow);
             WindowStartupLocation = WindowStartupLocation.CenterOwner;
             ShowDialog();
 

@@ -49,7 +49,7 @@ namespace SEO_Checker
             }
 
 
-            Owner = (Window)Window.GetWindow(mainWindow);
+            Owner = Window.GetWindow(mainWindow);
             WindowStartupLocation = WindowStartupLocation.CenterOwner;
             ShowDialog();
 

@@ -25,12 +25,12 @@ namespace SEO_Checker
             URLToShow.Content = SEOProblemClicked.URLAddress;
             int i = 1;
 
-            foreach (string iteration in (List<string>)SEOProblemClicked.details)
+            foreach (string nonMinifiedJSLink in (List<string>)SEOProblemClicked.details)
             {
                 NonJSMinifiedObject NonMinifiedJsObject = new NonJSMinifiedObject
                 {
                     URLID = i,
-                    URLAddress = iteration
+                    URLAddress = nonMinifiedJSLink
                 };
 
                 if (NonMinifiedJsFiles.Items.Contains(NonMinifiedJsObject) == false)
